@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public string name, tag = "Untagged";
 		public Transform transform;
-		public List<Component> components = new List<Component>();
+		internal List<Component> components = new List<Component>();
 
 		// Joins the loaded scene.
 		public GameObject(string name)
