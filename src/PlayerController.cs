@@ -82,7 +82,7 @@ public class PlayerController : MonoBehaviour
             this.vertical = 2f;
         }
         
-        if(this.rightDetector.IsTriggered())
+        if(this.acceptInput && this.rightDetector.IsTriggered())
         {
 			this.acceptInput = false;
 			

@@ -294,7 +294,7 @@ public class GameTests
 		float x = player.transform.position.x;
 		Do("wait 0.5");
 		Assert.Equal(x, player.transform.position.x);
-		Assert.True(body.velocity.x <= -2000);
+		Assert.Equal(new Vector2(-2000, 2000), body.velocity);
 		Do("wait 1");
 		Assert.True(player.transform.position.x > x);
 	}
